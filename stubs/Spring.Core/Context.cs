@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Xml;
 using Common.Logging;
 using Spring.Objects;
@@ -80,7 +81,7 @@ namespace Spring.Context.Support
                 return parent.ConfigureObject(target, name);
             foreach (PropertyValue value in definitions[name].PropertyValues)
             {
-                var property = target.GetType().GetProperty(value.Name);
+                PropertyInfo property = target.GetType().GetProperty(value.Name);
                 property.SetValue(target, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString((string) value.Value));
             }
             return target;
