@@ -39,6 +39,7 @@ namespace libEveMapNG.Tests
             ControlMatcher matcher = ControlMatcher.GetInstance();
             Form form = NewForm();
             matcher.LoadControlPreferences(form);
+            matcher.LoadControlPreferences(form);
             TextBox nameBox = (TextBox) form.Controls["nameBox"];
             ToolStripButton boldButton = (ToolStripButton) ((ToolStrip) form.Controls["strip"]).Items["boldButton"];
             Assert.Equal("default name", nameBox.Text);

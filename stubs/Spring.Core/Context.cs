@@ -186,10 +186,18 @@ namespace Spring.Context.Support
             return contexts[name];
         }
 
-        /// <summary>Registers a context under its name, replacing one of the same name</summary>
+        /// <summary>Registers a context under its name; a name already registered throws</summary>
         public static void RegisterContext(IApplicationContext context)
         {
+            if (IsContextRegistered(context.Name))
+                throw new InvalidOperationException("Existing context '" + context.Name + "' already registered.");
             contexts[context.Name] = context;
+        }
+
+        /// <summary>Returns whether a context of the name is registered</summary>
+        public static bool IsContextRegistered(string name)
+        {
+            return contexts.ContainsKey(name);
         }
 
         /// <summary>Reads a context element and its nested contexts, which get it as their parent</summary>

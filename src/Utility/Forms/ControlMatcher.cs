@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Spring.Context.Support;
 using Spring.Objects;
 using Spring.Objects.Factory;
@@ -130,8 +131,13 @@ namespace libEveMapNG.Utility.Forms
                     return null;
                 }
 
-                ContextRegistry.RegisterContext(context);
+                // The name stays registered to the first user context; a rebuilt one is only cached.
+                if (!ContextRegistry.IsContextRegistered(context.Name))
+                {
+                    ContextRegistry.RegisterContext(context);
+                }
 
+                _userContext = context;
                 return context;
             }
         }
@@ -248,10 +254,10 @@ namespace libEveMapNG.Utility.Forms
 
             //search for object in XML
             XmlElement objElement = null;
-            // Every child is assumed to be an element carrying a name attribute.
-            foreach (XmlElement element in doc.DocumentElement.ChildNodes)
+            // Comments and other non-element children are skipped.
+            foreach (XmlElement element in doc.DocumentElement.ChildNodes.OfType<XmlElement>())
             {
-                if (name == element.Attributes["name"].Value)
+                if (name == element.GetAttribute("name"))
                 {
                     objElement = element;
                     break;
@@ -355,8 +361,8 @@ namespace libEveMapNG.Utility.Forms
 
         protected void SaveUserXml()
         {
-            // Assumes the document was already loaded through UserXml during this save.
-            _userXml.Save(_userFileName);
+            // Loads or creates the document when nothing was written to it during this save.
+            UserXml.Save(_userFileName);
         }
     }
 }
