@@ -130,7 +130,7 @@ namespace libEveMapNG.Filtering
 				case FilterScope.Systems:
 					foreach (Filter item in this)
 					{
-						if (!item.TestSystem(SolarSystem.GetByID(Station.GetByID((agent.StationID)).SolarSystemID)))
+						if (!item.TestSystem(SolarSystem.GetByID(Station.GetByID(agent.StationID).SolarSystemID)))
 							break;
 						matches++;
 					}
@@ -141,7 +141,7 @@ namespace libEveMapNG.Filtering
 					matches = 0;
 					foreach (Filter item in this)
 					{
-						if (!item.TestStation(Station.GetByID((agent.StationID))))
+						if (!item.TestStation(Station.GetByID(agent.StationID)))
 							break;
 						matches++;
 					}

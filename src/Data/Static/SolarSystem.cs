@@ -115,9 +115,7 @@ namespace libEveMapNG.Data.Static
 				                                         libEveMapNG.Utility.JumpDrive.GetDistance(
 				                                         	solarSystem.Value,
 				                                         	system) <= jumpRange);
-			var systemDictionary =
-				containingSystems.ToDictionary(n => n.Value.ID, n => n.Value);
-			return systemDictionary;
+			return containingSystems.ToDictionary(n => n.Value.ID, n => n.Value);
 		}
 
 		public static SolarSystem GetSolarSystemByName(string name)

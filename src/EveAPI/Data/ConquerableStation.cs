@@ -1,6 +1,5 @@
 using System;
 using libeveapi;
-using ConquerableStationList=libeveapi.ConquerableStationList;
 using libEveMapNG.Data.Dynamic;
 
 namespace libEveMapNG.EveAPI.Data
@@ -24,9 +23,7 @@ namespace libEveMapNG.EveAPI.Data
 		/// </summary>
 		public static void UpdateConquerableStations()
 		{
-			ConquerableStationList apiConquerableStations = libeveapi.EveApi.GetConquerableStationList();
-
-			foreach (libeveapi.ConquerableStationList.ConquerableStation station in apiConquerableStations.ConquerableStations)
+			foreach (libeveapi.ConquerableStationList.ConquerableStation station in libeveapi.EveApi.GetConquerableStationList().ConquerableStations)
 			{
 				ConquerableStation conquerableStation =
 					new ConquerableStation

@@ -63,8 +63,7 @@ namespace libEveMapNG.Utility.Forms
         /// <returns>List object with stack of Control objects</returns>
         public static List<Control> ControlStack(this Control control)
         {
-            List<Control> list = new List<Control>();
-            return BuildControlStack(control, list);
+            return BuildControlStack(control, new List<Control>());
         }
 
         /// <summary>
