@@ -17,7 +17,7 @@ namespace libEveMapNG.Utility.Forms
             this.rootControl = rootControl;
         }
 
-        #region IEnumerable<Control> Members
+        #region IEnumerable<Component> Members
 
         public IEnumerator<Component> GetEnumerator()
         {
